@@ -32,9 +32,9 @@ public static class Ejemplo
                 {
                     Input.mousePosition = new Vector3(x, y, 0);
                 }
-                else if (evento.Length == 2 && GameObject.Find(evento[0]) != null)
+                else if (evento.Length == 2 && GameObject.Find(evento[0]) is GameObject objeto)
                 {
-                    GameObject.Find(evento[0]).SendMessage(evento[1]);
+                    objeto.SendMessage(evento[1]);
                 }
                 else
                 {

@@ -237,9 +237,8 @@ namespace UnityEngine
                 Touch(b, a, stage);
             }
             contacts = now;
-            List<Camera> cameras = All<Camera>(objects).FindAll(c => c.enabled);
-            foreach (Collider2D c in colliders.Where(c => Input.GetKeyDown(KeyCode.Mouse0)
-                && cameras.Any(camera => c.Holds(camera.ScreenToWorldPoint(Input.mousePosition), new Vector2()))))
+            List<Camera> cameras = Input.GetKeyDown(KeyCode.Mouse0) ? All<Camera>(objects).FindAll(c => c.enabled) : new();
+            foreach (Collider2D c in colliders.Where(c => cameras.Any(camera => c.Holds(camera.ScreenToWorldPoint(Input.mousePosition), new Vector2()))))
             {
                 c.gameObject.SendMessage("OnMouseDown");
             }
