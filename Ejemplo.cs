@@ -1,5 +1,5 @@
-// Plays the host's part, as Unity's editor and player would: builds the two scenes in code, turns
-// each input line into frames and prints what the screen would show.
+// Plays the host's part: builds the two scenes in code, turns each input line into frames and
+// prints what the screen would show.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -35,10 +35,6 @@ public static class Ejemplo
                 else if (evento.Length == 2 && GameObject.Find(evento[0]) is GameObject objeto)
                 {
                     objeto.SendMessage(evento[1]);
-                }
-                else
-                {
-                    Console.Error.WriteLine("No se entiende: " + palabra);
                 }
             }
             for (int i = 0; i < (repetir ? frames : 1); i++)

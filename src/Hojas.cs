@@ -31,8 +31,11 @@ public class Hojas : MonoBehaviour
     }
     private void OnTriggerExit2D(Collider2D collision)
     {
-        // Leaving by any collider also closes the sheet, counts it and destroys it, as E does.
-        DesactivarPantalla();
+        // PJ leaving an open sheet also closes it, counts it and destroys it, as E does.
+        if (collision.name == "PJ" && Pantalla.activeSelf)
+        {
+            DesactivarPantalla();
+        }
     }
 
     private void DesactivarPantalla()

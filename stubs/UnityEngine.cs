@@ -88,7 +88,7 @@ namespace UnityEngine
         internal void Call(string method, object value = null)
         {
             MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (m != null && enabled && gameObject.present)
+            if (m != null && enabled && (gameObject.present || method.EndsWith("Exit2D")))
             {
                 m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
             }

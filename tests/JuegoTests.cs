@@ -95,8 +95,13 @@ public class JuegoTests
     {
         int antes = PJ.contador;
         Hasta(() => G("Pantalla").activeSelf, LeftArrow);
+        C<Transform>("Fusible4").position = new Vector3(-4, 0, 0);
+        Frames(1);
+        G("Fusible4").SetActive(false);
+        Frames(1);
+        Assert.True(G("Pantalla").activeSelf);
         Assert.Equal("Carta", C<SpriteRenderer>("Pantalla").sprite.name);
-        Frames(1, E);
+        Frames(2, E);
         Assert.False(G("Pantalla").activeSelf);
         Assert.Null(G("Hoja"));
         Assert.Equal(antes + 1, PJ.contador);
