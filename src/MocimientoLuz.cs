@@ -23,9 +23,9 @@ public class MocimientoLuz : MonoBehaviour
         {
             // Swapping the ends reverses the sweep, so intensity goes back and forth; the public
             // min and max change at runtime.
-            float spam = max;
+            float aux = max;
             max = min;
-            min = spam;
+            min = aux;
             time = 0;
         }
     }
