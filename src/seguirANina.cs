@@ -13,6 +13,6 @@ public class seguirANina : MonoBehaviour
     void Update()
     {
         // Copies the full position every frame, z included, with no offset.
-        this.transform.position = (objetoASeguir.transform.position);
+        this.transform.position = objetoASeguir.transform.position;
     }
 }
