@@ -32,7 +32,6 @@ public class tablero : MonoBehaviour
     }
     private void FixedUpdate()
     {
-        camtab1.ScreenToWorldPoint(Input.mousePosition);
         // The held object tracks the cursor in board-camera world space, shifted 138.5 along z.
         fusibleAgarrado.transform.position = camtab1.ScreenToWorldPoint(Input.mousePosition) + new Vector3(0, 0, 138.5f);
     }
